@@ -17,16 +17,49 @@ namespace Selvovan.Standoff.Core
         /// </summary>
         private readonly Dictionary<Type, IHandlerInfo> handlers;
 
+        public MessageBus(Action<Exception> onCatchUnhandledException = null, bool throwIfReSubscription = false)
+        {
+            _onCatchUnhandledException = onCatchUnhandledException;
+            _throwIfReSubscription = throwIfReSubscription;
+            handlers = new Dictionary<Type, IHandlerInfo>();
+        }
+
         public void Subscribe<T>(Action<T> handler)
         {
+            if (!handlers.TryGetValue(typeof(T), out var info))
+            {
+                info = new HandlerInfo<T>(_onCatchUnhandledException);
+                handlers.Add(typeof(T), info);
+            }
+
+            var handlerInfo = (HandlerInfo<T>)info;
+            if (_throwIfReSubscription && handlerInfo.HasAction(handler))
+            {
+                throw new InvalidOperationException($"The handler is already subscribed to {typeof(T)}.");
+            }
+
+            handlerInfo.Add(handler);
         }
 
         public void Unsubscribe<T>(Action<T> handler)
         {
+            if (handlers.TryGetValue(typeof(T), out var info))
+            {
+                var handlerInfo = (HandlerInfo<T>)info;
+                handlerInfo.Remove(handler);
+                if (!handlerInfo.HasActions())
+                {
+                    handlers.Remove(typeof(T));
+                }
+            }
         }
 
         public void Publish<T>(T message)
         {
+            if (handlers.TryGetValue(typeof(T), out var info))
+            {
+                info.Invoke(message);
+            }
         }
 
         /// <summary>
@@ -43,33 +76,82 @@ namespace Selvovan.Standoff.Core
 
             private bool invokeProcess;
 
+            public HandlerInfo(Action<Exception> onCatchException)
+            {
+                _onCatchException = onCatchException;
+                actions = new List<Action<T>>();
+                removed = new List<Action<T>>();
+            }
+
             /// <summary>
             /// Non-generic entry so the bus can invoke handlers without knowing T.
             /// </summary>
             public void Invoke(object value)
             {
+                Invoke((T)value);
             }
 
             public void Add(Action<T> action)
             {
+                actions.Add(action);
             }
 
             public void Remove(Action<T> action)
             {
+                if (invokeProcess)
+                {
+                    removed.Add(action);
+                }
+                else
+                {
+                    actions.Remove(action);
+                }
             }
 
             public bool HasActions()
             {
-                return default;
+                return actions.Count > 0;
             }
 
             public bool HasAction(Action<T> action)
             {
-                return default;
+                return actions.Contains(action);
             }
 
             private void Invoke(T value)
             {
+                invokeProcess = true;
+                try
+                {
+                    // By index, so that a handler subscribed during the publish does not break it.
+                    for (var i = 0; i < actions.Count; i++)
+                    {
+                        var action = actions[i];
+                        if (removed.Contains(action))
+                        {
+                            continue;
+                        }
+
+                        try
+                        {
+                            action(value);
+                        }
+                        catch (Exception exception) when (_onCatchException != null)
+                        {
+                            _onCatchException(exception);
+                        }
+                    }
+                }
+                finally
+                {
+                    invokeProcess = false;
+                    foreach (var action in removed)
+                    {
+                        actions.Remove(action);
+                    }
+
+                    removed.Clear();
+                }
             }
         }
 
