@@ -1,5 +1,6 @@
 // The library's one short example: does what a caller and the Unity host would do.
 using System;
+using System.Reflection;
 using Selvovan.Standoff.Core;
 
 // A message bus: handlers are keyed by the message type.
@@ -24,3 +25,22 @@ catch (InvalidOperationException exception)
 
 bus.Subscribe<int>(number => throw new InvalidOperationException($"{number} is too large"));
 bus.Publish(1000);
+
+// The Unity host's part: make the shared bus component and call its private Awake, as the engine does.
+var busComponent = new MonoMessageBus();
+typeof(MonoMessageBus).GetMethod("Awake", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(busComponent, null);
+
+// Game events go through EventPublisher to the shared bus.
+Action<PlayerScored> onScored = e => Console.WriteLine($"{e.Player} scored {e.Points}");
+EventPublisher.Subscribe(onScored);
+EventPublisher.Publish(new PlayerScored { Player = "Alice", Points = 10 });
+EventPublisher.Publish(new PlayerScored { Player = "Bob", Points = 5 });
+EventPublisher.Unsubscribe(onScored);
+EventPublisher.Publish(new PlayerScored { Player = "Carol", Points = 7 });
+
+public class PlayerScored : BaseEvent
+{
+    public string Player;
+
+    public int Points;
+}

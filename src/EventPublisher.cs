@@ -13,6 +13,7 @@ namespace Selvovan.Standoff.Core
         /// </summary>
         public static void Publish<T>([NotNull] T @event) where T : BaseEvent
         {
+            MonoMessageBus.Instance.Publish(@event);
         }
 
         /// <summary>
@@ -20,10 +21,12 @@ namespace Selvovan.Standoff.Core
         /// </summary>
         public static void Subscribe<T>([NotNull] Action<T> handler) where T : BaseEvent
         {
+            MonoMessageBus.Instance.Subscribe(handler);
         }
 
         public static void Unsubscribe<T>([NotNull] Action<T> handler) where T : BaseEvent
         {
+            MonoMessageBus.Instance.Unsubscribe(handler);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Selvovan.Standoff.Core
         /// <summary>
         /// Publish, Subscribe and Unsubscribe are routed through this bus.
         /// </summary>
-        private readonly IMessageBus _messageBus;
+        private readonly IMessageBus _messageBus = new MessageBus();
 
         private static MonoMessageBus _instance;
 
@@ -21,24 +21,28 @@ namespace Selvovan.Standoff.Core
         {
             get
             {
-                return null;
+                return _instance;
             }
         }
 
         private void Awake()
         {
+            _instance = this;
         }
 
         public void Publish<T>(T message)
         {
+            _messageBus.Publish(message);
         }
 
         public void Subscribe<T>(System.Action<T> handler)
         {
+            _messageBus.Subscribe(handler);
         }
 
         public void Unsubscribe<T>(System.Action<T> handler)
         {
+            _messageBus.Unsubscribe(handler);
         }
     }
 }
