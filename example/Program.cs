@@ -38,6 +38,18 @@ EventPublisher.Publish(new PlayerScored { Player = "Bob", Points = 5 });
 EventPublisher.Unsubscribe(onScored);
 EventPublisher.Publish(new PlayerScored { Player = "Carol", Points = 7 });
 
+// Physics layers: the switches pick the dedicated layers or the defaults.
+void PrintLayers()
+{
+    Console.WriteLine($"Layers: bullet mask {Layers.GetBulletOrDefaultLayerMask()}, occlusion mask {Layers.GetDynamicOcclusionOrDefaultMask()}, " +
+        $"bullet \"{Layers.GetBulletOrDefaultLayerName()}\", occlusion \"{Layers.GetDynamicOcclusionOrDefaultLayerName()}\", " +
+        $"visibility obstructor \"{Layers.GetVisibilityObstructorOrDynamicOcclusionLayerName()}\"");
+}
+
+PrintLayers();
+Layers.UseBulletLayer = Layers.UseDynamicOcclusionLayer = Layers.UseDynamicOcclusionLayerAsVisibilityObstructorLayer = true;
+PrintLayers();
+
 public class PlayerScored : BaseEvent
 {
     public string Player;

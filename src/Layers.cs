@@ -130,27 +130,27 @@ namespace Selvovan.Standoff.Core
 
         public static int GetBulletOrDefaultLayerMask()
         {
-            return default;
+            return UseBulletLayer ? BulletLayerMask : DefaultLayerMask;
         }
 
         public static int GetDynamicOcclusionOrDefaultMask()
         {
-            return default;
+            return UseDynamicOcclusionLayer ? DynamicOcclusionMask : DefaultLayerMask;
         }
 
         public static string GetBulletOrDefaultLayerName()
         {
-            return null;
+            return UseBulletLayer ? BulletLayerName : DefaultLayerName;
         }
 
         public static string GetDynamicOcclusionOrDefaultLayerName()
         {
-            return null;
+            return UseDynamicOcclusionLayer ? DynamicOcclusionLayerName : DefaultLayerName;
         }
 
         public static string GetVisibilityObstructorOrDynamicOcclusionLayerName()
         {
-            return null;
+            return UseDynamicOcclusionLayerAsVisibilityObstructorLayer ? DynamicOcclusionLayerName : VisibilityObstructorLayerName;
         }
 
         static Layers()
