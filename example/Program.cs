@@ -1,6 +1,7 @@
 // The library's one short example: does what a caller and the Unity host would do.
 using System;
 using System.Reflection;
+using Selvovan.NetCode.Serialization.Serializers;
 using Selvovan.Standoff.Core;
 
 // A message bus: handlers are keyed by the message type.
@@ -50,9 +51,37 @@ PrintLayers();
 Layers.UseBulletLayer = Layers.UseDynamicOcclusionLayer = Layers.UseDynamicOcclusionLayerAsVisibilityObstructorLayer = true;
 PrintLayers();
 
+// Messages are written to a BinaryStream, sent as bytes and read back in the same order.
+var writer = new BinaryStream();
+new MovePlayer { X = 3, Y = -2 }.Serialize(writer);
+var bytes = writer.ToArray();
+Console.WriteLine($"Serialized: {BitConverter.ToString(bytes)}");
+var move = new MovePlayer();
+move.Deserialize(new BinaryStream(bytes));
+Console.WriteLine($"Deserialized: X {move.X}, Y {move.Y}");
+
 public class PlayerScored : BaseEvent
 {
     public string Player;
 
     public int Points;
+}
+
+public class MovePlayer : SerializableMessage
+{
+    public int X;
+
+    public int Y;
+
+    public override void Serialize(BinaryStream writer)
+    {
+        writer.WriteInt(X);
+        writer.WriteInt(Y);
+    }
+
+    public override void Deserialize(BinaryStream reader)
+    {
+        X = reader.ReadInt();
+        Y = reader.ReadInt();
+    }
 }

@@ -1,3 +1,4 @@
+using System;
 using Selvovan.NetCode.Serialization.Serializers;
 
 namespace Selvovan.Standoff.Core
@@ -12,7 +13,9 @@ namespace Selvovan.Standoff.Core
         /// </summary>
         public static byte[] ToArray(this BinaryStream binaryStream)
         {
-            return null;
+            var array = new byte[binaryStream.Length];
+            Array.Copy(binaryStream.Buffer, array, array.Length);
+            return array;
         }
     }
 }
